@@ -490,7 +490,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                     // This early return is outside the try/finally below, so the running flag and
                     // the banner are cleared here by hand.
                     isWorkerProcessRunning = false;
-                    pleaseWaitBanner.Visible = false;
+                    Invoke(new MethodInvoker(pleaseWaitBanner.Hide));
                     return;
                 }
             }
@@ -615,7 +615,8 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
             {
                 // Runs on success and on failure alike, so a later refresh is not blocked.
                 isWorkerProcessRunning = false;
-                pleaseWaitBanner.Visible = false;
+                // The banner is a window of the UI thread, so it is hidden there.
+                Invoke(new MethodInvoker(pleaseWaitBanner.Hide));
             }
         }       
 
