@@ -1828,7 +1828,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                 ss.AddItemToPanel(Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartWindowStatusTitleBadSectors, "There are " + badSectorCount.ToString() + " bad sectors on the disk surface. Their contents have been reallocated to the spare area.", true, false);
             }
 
-            if (this.endToEndErrorCount >= 3)
+            if (this.endToEndErrorCount > 5)
             {
                 ss.AddItemToPanel(Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartWindowStatusTitleEndToEndErrors, Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartWindowStatusMsgEndToEndMajor, true, false);
             }
@@ -1877,7 +1877,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                 }
             }
 
-            if (this.endToEndErrorCount > 0 && this.endToEndErrorCount < 5)
+            if (this.endToEndErrorCount > 0 && this.endToEndErrorCount <= 5)
             {
                 ss.AddItemToPanel(Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartWindowStatusTitleEndToEndErrors, Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartWindowStatusMsgEndToEndMinor, false, true);
             }
@@ -1911,7 +1911,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                 ss.AddItemToPanel(Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartWindowStatusTitleUncorrectable, "There are " + uncorrectableSectorCount.ToString() + " uncorrectable sector errors on the disk.", false, true);
             }
 
-            if (this.spinRetryCount > 3 && this.spinRetryCount < 8)
+            if (this.spinRetryCount >= 3 && this.spinRetryCount < 8)
             {
                 ss.AddItemToPanel(Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartWindowStatusTitleSpinRetries, "The drive motor has encountered difficulty spinning up " + spinRetryCount.ToString() + " times.", false, true);
             }
@@ -2034,10 +2034,10 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                             // Parses the whole 12-digit raw field. Example: "000000000105" gives
                             // 261.
                             rawValue = long.Parse(lvi.SubItems[11].Text, System.Globalization.NumberStyles.AllowHexSpecifier);
-                            // SubItems[0] is the DeviceID cell and SubItems[1] the model image
-                            // cell built in ReapPhysicalDiskInfo.
-                            driveName = listViewPhysicalDisks.SelectedItems[0].SubItems[0].Text;
-                            driveDevicePath = listViewPhysicalDisks.SelectedItems[0].SubItems[1].Text;
+                            // SubItems[1] is the model image cell and SubItems[0] the DeviceID
+                            // cell built in ReapPhysicalDiskInfo, which is stored as DevicePath.
+                            driveName = listViewPhysicalDisks.SelectedItems[0].SubItems[1].Text;
+                            driveDevicePath = listViewPhysicalDisks.SelectedItems[0].SubItems[0].Text;
 
                             #region  Register write
 
