@@ -219,15 +219,16 @@ namespace CyvaLorSoftware.HomeServer.HomeServerSMARTService.Enumerator
             int criticalTemperature = 65, overheatedTemperature = 55, hotTemperature = 50;
             bool ignoreHot = false;
 
-            using (RegistryKey configuration = Registry.LocalMachine.OpenSubKey(ConfigurationPath, false))
+            // Left open: under Mono, closing a key closes every open key of the same name, and the
+            // console tab keeps the Configuration key open.
+            RegistryKey configuration = Registry.LocalMachine.OpenSubKey(ConfigurationPath, false);
+
+            if (configuration != null)
             {
-                if (configuration != null)
-                {
-                    criticalTemperature = configuration.GetValue("CriticalTempThreshold") as int? ?? criticalTemperature;
-                    overheatedTemperature = configuration.GetValue("OverheatedTempThreshold") as int? ?? overheatedTemperature;
-                    hotTemperature = configuration.GetValue("HotTempThreshold") as int? ?? hotTemperature;
-                    bool.TryParse(configuration.GetValue("IgnoreHot") as string, out ignoreHot);
-                }
+                criticalTemperature = configuration.GetValue("CriticalTempThreshold") as int? ?? criticalTemperature;
+                overheatedTemperature = configuration.GetValue("OverheatedTempThreshold") as int? ?? overheatedTemperature;
+                hotTemperature = configuration.GetValue("HotTempThreshold") as int? ?? hotTemperature;
+                bool.TryParse(configuration.GetValue("IgnoreHot") as string, out ignoreHot);
             }
 
             isCritical |= temperature >= criticalTemperature || badSectors >= 50 || endToEndErrors > 5 || reallocations >= 50 ||
