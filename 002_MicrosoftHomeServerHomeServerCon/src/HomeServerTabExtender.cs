@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.HomeServer.Common.Client;
@@ -14,6 +15,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
         public HomeServerTabExtender()
         {
             tabControl = new SmartDiskInfo();
+            tabControl.consoleToolBarButton5.Click += new EventHandler(this.consoleToolBarButton5_Click);
         }
 
         public string TabText
@@ -29,6 +31,12 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
         public Control TabControl
         {
             get { return tabControl; }
+        }
+
+        private void consoleToolBarButton5_Click(object sender, EventArgs e)
+        {
+            SettingsDialog settings = new SettingsDialog();
+            settings.ShowDialog();
         }
     }
 }
