@@ -28,22 +28,25 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
         /// </summary>
         private void InitializeComponent()
         {
-            this.labelTitle = new System.Windows.Forms.Label();
+            this.labelTitle = new Microsoft.HomeServer.Controls.TextImageLabel();
             this.flowLayoutPanelItems = new System.Windows.Forms.FlowLayoutPanel();
             this.buttonOk = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // labelTitle
             // 
+            this.labelTitle.FlatAppearance.BorderSize = 0;
+            this.labelTitle.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.labelTitle.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelTitle.ForeColor = System.Drawing.Color.White;
             this.labelTitle.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.labelTitle.Location = new System.Drawing.Point(12, 9);
             this.labelTitle.Name = "labelTitle";
-            this.labelTitle.Padding = new System.Windows.Forms.Padding(24, 0, 0, 0);
             this.labelTitle.Size = new System.Drawing.Size(460, 30);
             this.labelTitle.TabIndex = 0;
+            this.labelTitle.TabStop = false;
             this.labelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelTitle.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             // 
             // flowLayoutPanelItems
             // 
@@ -92,7 +95,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
 
         #endregion
 
-        private System.Windows.Forms.Label labelTitle;
+        private Microsoft.HomeServer.Controls.TextImageLabel labelTitle;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelItems;
         private System.Windows.Forms.Button buttonOk;
     }

@@ -48,13 +48,15 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
 
         public void AddItemToPanel(string title, string message, bool isCritical, bool isWarning)
         {
-            Label itemTitle = new Label();
+            TextImageLabel itemTitle = new TextImageLabel();
             itemTitle.AutoSize = true;
+            itemTitle.FlatAppearance.BorderSize = 0;
+            itemTitle.FlatStyle = FlatStyle.Flat;
             itemTitle.Font = new Font(this.Font, FontStyle.Bold);
             itemTitle.Image = isCritical ? CommonImages.ErrorImage16x16 : isWarning ? CommonImages.WarningImage16x16 : CommonImages.GreenCheckImage16x16;
-            itemTitle.ImageAlign = ContentAlignment.MiddleLeft;
-            itemTitle.Padding = new Padding(20, 2, 0, 2);
+            itemTitle.TabStop = false;
             itemTitle.Text = title;
+            itemTitle.TextImageRelation = TextImageRelation.ImageBeforeText;
 
             Label itemMessage = new Label();
             itemMessage.AutoSize = true;
