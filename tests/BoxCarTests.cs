@@ -28,7 +28,7 @@ namespace Tests
 
         private static BoxCarNotifier Notifier(string apiKey, string email)
         {
-            return new BoxCarNotifier { BaseURL = baseUrl, ApiKey = apiKey, ApiSecret = "secret", Email = email };
+            return new BoxCarNotifier { BaseURL = baseUrl, ApiKey = apiKey, ApiSecret = "secret", Email = email, SentFrom = "Home Server SMART", UniqueId = 42 };
         }
 
         [Fact]
@@ -49,21 +49,23 @@ namespace Tests
             var delivered = Notifier("individual", "alice@example.com").NotifyIndividual("Disk 0 is hot");
             var refused = Notifier("individual", "carol@example.com").NotifyIndividual("Disk 0 is hot");
 
-            Assert.Equal("{\"delivered_to\":[\"alice@example.com\"]}", delivered.Content);
+            Assert.Equal("{\"delivered_to\":[\"alice@example.com\"],\"from_screen_name\":\"Home Server SMART\",\"from_remote_service_id\":\"42\"}", delivered.Content);
             Assert.Equal(HttpStatusCode.NotFound, refused.StatusCode);
         }
 
         [Fact]
-        public void NotifyBroadcastReachesEverySubscriberOfTheKey()
+        public void NotifyBroadcastReachesEverySubscriberOfTheKeyOnlyWithTheSecret()
         {
             Notifier("broadcast", "alice@example.com").SubscribeUser();
             Notifier("broadcast", "bob@example.com").SubscribeUser();
             Notifier("elsewhere", "carol@example.com").SubscribeUser();
 
             var response = Notifier("broadcast", null).NotifyBroadcast("Disk 1 is failing");
+            var unsigned = new BoxCarNotifier { BaseURL = baseUrl, ApiKey = "broadcast" }.NotifyBroadcast("Disk 1 is failing");
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            Assert.Equal("{\"delivered_to\":[\"alice@example.com\",\"bob@example.com\"]}", response.Content);
+            Assert.Equal("{\"delivered_to\":[\"alice@example.com\",\"bob@example.com\"],\"from_screen_name\":\"Home Server SMART\",\"from_remote_service_id\":\"42\"}", response.Content);
+            Assert.Equal(HttpStatusCode.Unauthorized, unsigned.StatusCode);
         }
     }
 }

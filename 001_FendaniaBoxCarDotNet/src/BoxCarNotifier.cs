@@ -48,9 +48,9 @@ namespace Fendania.BoxCarDotNet
             if (_UniqueId == -1) _UniqueId = Environment.TickCount;
 
             request.AddParameter("notification[long_message]", message);
-            request.AddParameter("notification[long_message_preview]", _ApiSecret);
-            request.AddParameter("notification[sound]", _SentFrom);
-            request.AddParameter("notification[source_url]", _UniqueId);
+            request.AddParameter("secret", _ApiSecret);
+            request.AddParameter("notification[from_screen_name]", _SentFrom);
+            request.AddParameter("notification[from_remote_service_id]", _UniqueId);
             request.AddParameter("notification[icon_url]", _IconUrl);
 
             return (RestResponse)client.Execute(request);
@@ -77,8 +77,8 @@ namespace Fendania.BoxCarDotNet
             // The whole array is passed as one parameter value, so it is sent however RestSharp
             // turns the array into text.
             request.AddParameter("notification[emails]", _Emails);
-            request.AddParameter("notification[sound]", _SentFrom);
-            request.AddParameter("notification[user_credentials]", _UniqueId);
+            request.AddParameter("notification[from_screen_name]", _SentFrom);
+            request.AddParameter("notification[from_remote_service_id]", _UniqueId);
             request.AddParameter("notification[icon_url]", _IconUrl);
 
             return (RestResponse)client.Execute(request);

@@ -2,8 +2,9 @@
 // It listens on the loopback URL given on its command line and answers what
 // BoxCarNotifier sends: {key}/add_user subscribes an address to the key,
 // {key}/notifications delivers to one subscriber (404 when the address is not
-// subscribed), {key}/broadcast delivers to every subscriber of the key.
-// Deliveries are printed; state is kept in memory only.
+// subscribed), {key}/broadcast delivers to every subscriber of the key (401
+// without the provider secret). A delivery answers with its recipients, sender
+// name and remote service id. Deliveries are printed; state is kept in memory only.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -80,6 +81,11 @@ namespace BoxCarServer
                         break;
 
                     case "broadcast":
+                        if (string.IsNullOrEmpty(form["secret"]))
+                        {
+                            Reply(context, 401, "{\"error\":\"broadcast needs the provider secret\"}");
+                            return;
+                        }
                         recipients = new List<string>(recipients);
                         break;
 
@@ -94,7 +100,9 @@ namespace BoxCarServer
             {
                 Console.WriteLine("deliver to " + recipient + ": " + parameters);
             }
-            Reply(context, 200, "{\"delivered_to\":[" + string.Join(",", recipients.Select(r => "\"" + r + "\"")) + "]}");
+            Reply(context, 200, "{\"delivered_to\":[" + string.Join(",", recipients.Select(r => "\"" + r + "\""))
+                + "],\"from_screen_name\":\"" + form["notification[from_screen_name]"]
+                + "\",\"from_remote_service_id\":\"" + form["notification[from_remote_service_id]"] + "\"}");
         }
 
         private static void Reply(HttpListenerContext context, int status, string json)
