@@ -10,13 +10,16 @@ namespace Tests
     /// </summary>
     public class UninstallTests
     {
-        private static bool Uninstall(string preserveOnUninstall)
+        private static bool Uninstall(string preserveOnUninstall, bool stored = true)
         {
             string folder = Path.Combine(Path.GetTempPath(), "hss-uninstall-" + Path.GetRandomFileName());
             string product = Path.Combine(folder, "LocalMachine", "software", "cyvalor software", "homeserversmart");
-            Directory.CreateDirectory(Path.Combine(product, "configuration"));
-            File.WriteAllText(Path.Combine(product, "configuration", "values.xml"), preserveOnUninstall == null ? "<values/>"
-                : "<values><value name=\"PreserveOnUninstall\" type=\"string\">" + preserveOnUninstall + "</value></values>");
+            Directory.CreateDirectory(stored ? Path.Combine(product, "configuration") : folder);
+            if (stored)
+            {
+                File.WriteAllText(Path.Combine(product, "configuration", "values.xml"), preserveOnUninstall == null ? "<values/>"
+                    : "<values><value name=\"PreserveOnUninstall\" type=\"string\">" + preserveOnUninstall + "</value></values>");
+            }
 
             string bin = System.AppDomain.CurrentDomain.BaseDirectory;
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "UninstallHost.exe") + "\" \"" + Path.Combine(bin, "RemoveRegistryCustomAction.dll") + "\"") { UseShellExecute = false };
@@ -33,6 +36,12 @@ namespace Tests
         public void UninstallRemovesTheSettingsWhenPreserveOnUninstallIsFalse()
         {
             Assert.False(Uninstall("False"));
+        }
+
+        [Fact]
+        public void UninstallLeavesNoSettingsBehindWhereNoneWereStored()
+        {
+            Assert.False(Uninstall(null, false));
         }
 
         [Theory]

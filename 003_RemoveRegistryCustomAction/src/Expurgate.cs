@@ -41,12 +41,15 @@ namespace RemoveRegistryCustomAction
 		[System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand)]
 		public override void Uninstall(IDictionary savedState)
 		{
+			Microsoft.Win32.RegistryKey softwareRegistry = null;
+			Microsoft.Win32.RegistryKey configRegistry = null;
 			try
 			{
 				Microsoft.Win32.RegistryKey localMachineRegistry = Microsoft.Win32.Registry.LocalMachine;
 
-				Microsoft.Win32.RegistryKey softwareRegistry = localMachineRegistry.CreateSubKey(@"SOFTWARE\CyvaLor Software\HomeServerSMART");
-				Microsoft.Win32.RegistryKey configRegistry = softwareRegistry.CreateSubKey("Configuration");
+				// Opened, not created, so nothing is left behind where the settings are absent.
+				softwareRegistry = localMachineRegistry.OpenSubKey(@"SOFTWARE\CyvaLor Software\HomeServerSMART");
+				configRegistry = softwareRegistry.OpenSubKey("Configuration");
 
 				bool preserveOnUninstall = true;
 				// A missing value, or text other than True or False, makes Parse throw, so the
@@ -73,6 +76,14 @@ namespace RemoveRegistryCustomAction
 			catch
 			{
 				// Ignore errors.  this allows a partial uninstall if the registry key doesn't exist.
+				if (configRegistry != null)
+				{
+					configRegistry.Close();
+				}
+				if (softwareRegistry != null)
+				{
+					softwareRegistry.Close();
+				}
 			}
 
 			// Do MSI's uninstall
