@@ -150,6 +150,7 @@ namespace Tests
             Assert.Empty(Ui.Answer(() => Button(tab, 1).PerformClick()));
             WaitForWorker(tab);
 
+            Assert.False(((Form)typeof(SmartDiskInfo).GetField("pleaseWaitBanner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tab)).Visible);
             Assert.Equal(2, disks.Items.Count);
             Assert.Equal("Warning", ((FancyListView.ImageSubItem)disks.Items[0].SubItems[1]).ImageKey);
 

@@ -121,8 +121,14 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
 
                 if (cyvaLorSubKey == null || configurationKey == null)
                 {
-                    configurationKey.Close();
-                    cyvaLorSubKey.Close();
+                    if (configurationKey != null)
+                    {
+                        configurationKey.Close();
+                    }
+                    if (cyvaLorSubKey != null)
+                    {
+                        cyvaLorSubKey.Close();
+                    }
                     isRegistryAvailable = false;
                 }
                 else
@@ -454,10 +460,12 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                 processingThread.Name = "Initial Process Thread";
                 // Flags are { selectFirst, fullFetch }. On load the first disk is auto-selected
                 // and DiskEnumerator is not asked to refresh.
+                isWorkerProcessRunning = true;
                 processingThread.Start(new bool[2] { true, false });
             }
             catch (System.Exception e1)
             {
+                isWorkerProcessRunning = false;
                 QMessageBox.Show(Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.ErrorMessageWorkerProcessStartFail + e1.Message, Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.ErrorMessageTitleSevere, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -592,7 +600,8 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                         // "Prime" the list view for later sorting during click operations
                         ((ListViewColumnSorter)listViewPhysicalDisks.ListViewItemSorter).SortColumn = 0;
                         ((ListViewColumnSorter)listViewPhysicalDisks.ListViewItemSorter).Order = SortOrder.Ascending;
-                        listViewPhysicalDisks.Sort();
+                        // The list view belongs to the UI thread, so it is sorted there.
+                        Invoke(new MethodInvoker(listViewPhysicalDisks.Sort));
 
                         // Auto-select the first disk on the list...
                         SelectFirstPhysicalDisk();
@@ -1041,6 +1050,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                     else
                     {
                         smartAttributeString = Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartAttributeVendorSpecific;
+                        isCritical = false;
                         smartDescription = Microsoft.HomeServer.HomeServerConsoleTab.Properties.Resources.SmartAttributeVendorSpecific;
                     }
 
@@ -1230,7 +1240,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                                 // Integer arithmetic truncates: 42 °C gives 378 / 5 = 75, plus 32
                                 // = 107.
                                 this.fAirflowTemperature = (airflowTemperature * 9 / 5) + 32;
-                                this.kAirflowTemperature = fAirflowTemperature + 273;
+                                this.kAirflowTemperature = airflowTemperature + 273;
                                 break;
 
                             case 194: // Temperature
@@ -1380,11 +1390,13 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
         /// </summary>
         private DiskStatus GetDiskStatusFromRegistry(ManagementObject drive)
         {
+            Microsoft.Win32.RegistryKey dnhsKey = null;
+            Microsoft.Win32.RegistryKey monitoredDisks = null;
             try
             {
                 Microsoft.Win32.RegistryKey registryHklm = Microsoft.Win32.Registry.LocalMachine;
-                Microsoft.Win32.RegistryKey dnhsKey = registryHklm.OpenSubKey(@"SOFTWARE\CyvaLor Software\HomeServerSMART", false);
-                Microsoft.Win32.RegistryKey monitoredDisks = dnhsKey.OpenSubKey("MonitoredDisks", false);
+                dnhsKey = registryHklm.OpenSubKey(@"SOFTWARE\CyvaLor Software\HomeServerSMART", false);
+                monitoredDisks = dnhsKey.OpenSubKey("MonitoredDisks", false);
                 string[] monitoredDiskNames = monitoredDisks.GetSubKeyNames();
 
                 foreach (string disk in monitoredDiskNames)
@@ -1438,6 +1450,17 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
             {
                 return DiskStatus.Unknown;
             }
+            finally
+            {
+                if (monitoredDisks != null)
+                {
+                    monitoredDisks.Close();
+                }
+                if (dnhsKey != null)
+                {
+                    dnhsKey.Close();
+                }
+            }
 
             return DiskStatus.Unknown;
         }
@@ -1450,11 +1473,13 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
         {
             smartData = null;
             smartThreshold = null;
+            Microsoft.Win32.RegistryKey dnhsKey = null;
+            Microsoft.Win32.RegistryKey monitoredDisks = null;
             try
             {
                 Microsoft.Win32.RegistryKey registryHklm = Microsoft.Win32.Registry.LocalMachine;
-                Microsoft.Win32.RegistryKey dnhsKey = registryHklm.OpenSubKey(@"SOFTWARE\CyvaLor Software\HomeServerSMART", false);
-                Microsoft.Win32.RegistryKey monitoredDisks = dnhsKey.OpenSubKey("MonitoredDisks", false);
+                dnhsKey = registryHklm.OpenSubKey(@"SOFTWARE\CyvaLor Software\HomeServerSMART", false);
+                monitoredDisks = dnhsKey.OpenSubKey("MonitoredDisks", false);
                 string[] monitoredDiskNames = monitoredDisks.GetSubKeyNames();
 
                 foreach (string disk in monitoredDiskNames)
@@ -1487,6 +1512,17 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (monitoredDisks != null)
+                {
+                    monitoredDisks.Close();
+                }
+                if (dnhsKey != null)
+                {
+                    dnhsKey.Close();
+                }
             }
 
             return false;
@@ -1764,12 +1800,14 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab
                     // Set processingThread as our "working slave" so we don't tie up the UI
                     processingThread = new System.Threading.Thread(new ParameterizedThreadStart(ReapPhysicalDiskInfo));
                     processingThread.Name = "Initial Process Thread";
+                    pleaseWaitBanner.Visible = true;
+                    // The worker hides the banner when it finishes or fails, so it is shown first.
+                    pleaseWaitBanner.Show();
+                    // Set here, not only by the worker, so a second click before it runs is refused.
+                    isWorkerProcessRunning = true;
                     // { selectFirst = false, fullFetch = true }: DiskEnumerator refreshes, and no
                     // disk is auto-selected afterwards.
                     processingThread.Start(new bool[2] { false, true });
-                    pleaseWaitBanner.Visible = true;
-                    // The worker hides the banner when it finishes or fails.
-                    pleaseWaitBanner.Show();
                 }
                 catch (System.Exception e1)
                 {
