@@ -39,6 +39,9 @@ namespace Tests
             console = new Form();
             console.Text = tab.TabText;
             console.Controls.Add(tab.TabControl);
+            // As the stand-in console does: the windows exist before Load starts the worker.
+            IntPtr consoleWindow = console.Handle;
+            IntPtr tabWindow = tab.TabControl.Handle;
             console.Show();
             WaitForWorker(tab.TabControl);
             return tab.TabControl;

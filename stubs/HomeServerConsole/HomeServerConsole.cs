@@ -21,6 +21,11 @@ namespace HomeServerConsole
             console.ClientSize = tab.TabControl.Size;
             tab.TabControl.Dock = DockStyle.Fill;
             console.Controls.Add(tab.TabControl);
+            // Mono can raise Load while it is still creating the tab's window, before Invoke
+            // knows that window's thread, and the tab starts its worker in Load. Both windows
+            // are created here first, so the worker's Invoke calls reach this thread.
+            IntPtr consoleWindow = console.Handle;
+            IntPtr tabWindow = tab.TabControl.Handle;
 
             Application.Run(console);
         }
